@@ -1,0 +1,148 @@
+using Microsoft.Win32;
+using System;
+
+namespace ApkKK
+{
+    /// <summary>
+    /// regedit edit
+    /// </summary>
+    public class Regedit
+    {
+        /// <summary>
+        /// Name of the subkey under HKEY_LOCAL_MACHINE\SOFTWARE that holds this tool's own values.
+        /// </summary>
+        private static string regkey = "apkmaker";
+
+        /// <summary>
+        /// 获取Jdk的安装目录
+        /// </summary>
+        public static string GetJdkPath()
+        {
+            RegistryKey baseRegistryKey = Registry.LocalMachine;
+            RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE");
+            RegistryKey aimdir = sK.OpenSubKey("JavaSoft");
+
+            // A missing JavaSoft key, JDK key or version list all give an empty string, never
+            // null.
+            if (aimdir == null)
+            {
+                return string.Empty;
+            }
+            RegistryKey jdk = aimdir.OpenSubKey("Java Development Kit");
+            if (jdk == null)
+            {
+                return string.Empty;
+            }
+            string[] Version = jdk.GetSubKeyNames();
+            if (Version.Length == 0)
+            {
+                return string.Empty;
+            }
+            // Uses whichever version name GetSubKeyNames lists first; no version comparison is
+            // made.
+            RegistryKey jdkroot = jdk.OpenSubKey(Version[0]);
+            string jdkpath = jdkroot.GetValue("JavaHome").ToString();
+            return jdkpath;
+        }
+
+
+        /// <summary>
+        /// 得到注册表中 写入的值
+        /// </summary>
+        public static string GetValue(string name)
+        {
+            // Null means either the tool key or the named value is absent.
+            if (!IsExit(name))
+            { return null; }
+
+            string bRetrun;
+
+            RegistryKey baseRegistryKey = Registry.LocalMachine;
+            RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
+            RegistryKey aimdir = sK.OpenSubKey(regkey, true);
+
+            bRetrun = aimdir.GetValue(name).ToString();
+
+            return bRetrun;
+        }
+
+        
+
+
+        /// <summary>
+        /// 向注册表写入
+        /// </summary>
+        /// <param name="name">KEY</param>
+        /// <param name="tovalue">Value</param>
+        public static void SetValue(string name, string tovalue)
+        {
+            RegistryKey baseRegistryKey = Registry.LocalMachine;
+            RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
+            RegistryKey aimdir = sK.OpenSubKey(regkey, true);
+            if (aimdir == null)
+            {
+                // The tool key is created on the first write, so GetValue finds nothing before
+                // then.
+                aimdir = sK.CreateSubKey(regkey);
+            }
+            //往该项写入
+            aimdir.SetValue(name, (object)tovalue);
+        }
+
+        /// <summary>
+        /// 删除注册表中的 写入项
+        /// </summary>
+        public static void Delete(string name)
+        {
+            RegistryKey baseRegistryKey = Registry.LocalMachine;
+            RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
+            RegistryKey aimdir = sK.OpenSubKey(regkey, true);
+            // Compares name with the subkeys of the tool key and removes that whole tree; values
+            // on the key itself stay.
+            string[] keyNames = aimdir.GetSubKeyNames();
+            foreach (string keyName in keyNames)
+            {
+                if (keyName == name)
+                {
+                    aimdir.DeleteSubKeyTree(name);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 判断 存在不存在
+        /// </summary>
+        public static bool IsExit(string name)
+        {
+            bool bReturn = false;
+
+            RegistryKey baseRegistryKey = Registry.LocalMachine;
+            RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
+
+            // Looks for the tool key by scanning subkey names before opening it.
+            string[] keyNames = sK.GetSubKeyNames();
+            foreach (string keyName in keyNames)
+            {
+                if (keyName == regkey)
+                {
+                    bReturn = true;
+                    break;
+                }
+            }
+            if (bReturn)
+            {
+                RegistryKey aimdir = sK.OpenSubKey(regkey, true);
+                if (aimdir.GetValue(name) == null)
+                    return false;
+                else
+                {
+                    return true;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+    }
+}
