@@ -22,8 +22,8 @@ namespace ApkKK
             RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE");
             RegistryKey aimdir = sK.OpenSubKey("JavaSoft");
 
-            // A missing JavaSoft key, JDK key or version list all give an empty string, never
-            // null.
+            // A missing JavaSoft key, JDK key, version list or JavaHome value all give an empty
+            // string, never null.
             if (aimdir == null)
             {
                 return string.Empty;
@@ -41,7 +41,7 @@ namespace ApkKK
             // Uses whichever version name GetSubKeyNames lists first; no version comparison is
             // made.
             RegistryKey jdkroot = jdk.OpenSubKey(Version[0]);
-            string jdkpath = jdkroot.GetValue("JavaHome").ToString();
+            string jdkpath = jdkroot.GetValue("JavaHome", string.Empty).ToString();
             return jdkpath;
         }
 
@@ -97,8 +97,12 @@ namespace ApkKK
             RegistryKey baseRegistryKey = Registry.LocalMachine;
             RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
             RegistryKey aimdir = sK.OpenSubKey(regkey, true);
-            // Compares name with the subkeys of the tool key and removes that whole tree; values
-            // on the key itself stay.
+            if (aimdir == null)
+            {
+                return;
+            }
+            // Removes the value written under name by SetValue, and a subkey tree of that name.
+            aimdir.DeleteValue(name, false);
             string[] keyNames = aimdir.GetSubKeyNames();
             foreach (string keyName in keyNames)
             {

@@ -41,17 +41,19 @@ namespace ApkKK
         }
 
         [Fact]
-        public void DeleteRemovesOnlyTheNamedSubkeyTree()
+        public void DeleteRemovesOnlyTheNamedValueAndSubkeyTree()
         {
             RegistryKey tool = software.CreateSubKey("apkmaker");
             tool.CreateSubKey("old").CreateSubKey("inner");
             tool.CreateSubKey("keep");
-            tool.SetValue("old", "value");
+            Regedit.SetValue("old", "value");
+            Regedit.SetValue("kept", "value");
 
             Regedit.Delete("old");
 
             Assert.Equal(new[] { "keep" }, tool.GetSubKeyNames());
-            Assert.Equal("value", Regedit.GetValue("old"));
+            Assert.False(Regedit.IsExit("old"));
+            Assert.Equal("value", Regedit.GetValue("kept"));
         }
     }
 }
