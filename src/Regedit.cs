@@ -41,8 +41,7 @@ namespace ApkKK
             // Uses whichever version name GetSubKeyNames lists first; no version comparison is
             // made.
             RegistryKey jdkroot = jdk.OpenSubKey(Version[0]);
-            string jdkpath = jdkroot.GetValue("JavaHome", string.Empty).ToString();
-            return jdkpath;
+            return jdkroot.GetValue("JavaHome", string.Empty).ToString();
         }
 
 
@@ -55,15 +54,11 @@ namespace ApkKK
             if (!IsExit(name))
             { return null; }
 
-            string bRetrun;
-
             RegistryKey baseRegistryKey = Registry.LocalMachine;
             RegistryKey sK = baseRegistryKey.OpenSubKey("SOFTWARE", true);
             RegistryKey aimdir = sK.OpenSubKey(regkey, true);
 
-            bRetrun = aimdir.GetValue(name).ToString();
-
-            return bRetrun;
+            return aimdir.GetValue(name).ToString();
         }
 
         
@@ -86,7 +81,7 @@ namespace ApkKK
                 aimdir = sK.CreateSubKey(regkey);
             }
             //往该项写入
-            aimdir.SetValue(name, (object)tovalue);
+            aimdir.SetValue(name, tovalue);
         }
 
         /// <summary>
