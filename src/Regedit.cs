@@ -33,14 +33,14 @@ namespace ApkKK
             {
                 return string.Empty;
             }
-            string[] Version = jdk.GetSubKeyNames();
-            if (Version.Length == 0)
+            string[] versions = jdk.GetSubKeyNames();
+            if (versions.Length == 0)
             {
                 return string.Empty;
             }
             // Uses whichever version name GetSubKeyNames lists first; no version comparison is
             // made.
-            RegistryKey jdkroot = jdk.OpenSubKey(Version[0]);
+            RegistryKey jdkroot = jdk.OpenSubKey(versions[0]);
             return jdkroot.GetValue("JavaHome", string.Empty).ToString();
         }
 
